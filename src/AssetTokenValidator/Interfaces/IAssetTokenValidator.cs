@@ -1,0 +1,12 @@
+namespace ElteLix.Mps.Client.Mfp.AssetTokenValidator.Interfaces
+{
+    using Evritro.IdentityModel;
+
+    /// <summary>
+    /// Validates an Asset Token supplied as a Basic Auth header.
+    /// </summary>
+    public interface IAssetTokenValidator
+    {
+        void ValidateBasicAuthHeader(string basicAuthHeader);
+    }
+}
