@@ -46,7 +46,7 @@ namespace ElteLix.Mps.Client.Mfp.AssetTokenValidator
 
         private Exception GetException(string errorMessage, Exception innerException, [CallerMemberName] string methodName = null)
         {
-            return new Exception($"[GetType.{methodName}] {errorMessage}", innerException);
+            return new Exception($"[{GetType().Name}.{methodName}] {errorMessage}", innerException);
         }
     }
 }
