@@ -43,7 +43,7 @@ namespace ElteLix.Mps.Client.Mfp.AssetTokenValidator
             string[] headerParts;
             try
             {
-                headerParts = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(basicAuthHeader.Replace(Prefix_Basic_Auth, ""))).Split(':');
+                headerParts = Encoding.UTF8.GetString(Convert.FromBase64String(basicAuthHeader.Replace(Prefix_Basic_Auth, ""))).Split(':');
             }
             catch (FormatException)
             {
