@@ -2,7 +2,6 @@ namespace ElteLix.Mps.Client.Mfp.AssetTokenValidator
 {
     using ElteLix.Mps.Client.Mfp.AssetTokenValidator.Interfaces;
     using System;
-    using System.Linq;
     using System.Text;
 
     /// <summary>
@@ -52,7 +51,7 @@ namespace ElteLix.Mps.Client.Mfp.AssetTokenValidator
             }
             string username = null;
             string password = null;
-            if (headerParts.Count() == 2)
+            if (headerParts.Length == 2)
             {
                 username = headerParts[0];
                 password = headerParts[1];
