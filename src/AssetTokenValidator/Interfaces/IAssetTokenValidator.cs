@@ -1,7 +1,5 @@
 namespace ElteLix.Mps.Client.Mfp.AssetTokenValidator.Interfaces
 {
-    using Evritro.IdentityModel;
-
     /// <summary>
     /// Validates an Asset Token supplied as a Basic Auth header.
     /// </summary>
